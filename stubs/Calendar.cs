@@ -221,7 +221,8 @@ namespace MindFusion.Scheduling.WinForms
 			base.OnMouseUp(e);
 			if (pressedRow < 0)
 				return;
-			Item item = new Item { Row = pressedRow, StartTime = Date.AddDays(Math.Min(pressedDay, DayAt(e.X))), EndTime = Date.AddDays(Math.Max(pressedDay, DayAt(e.X)) + 1) };
+			int day = DayAt(e.X);
+			Item item = new Item { Row = pressedRow, StartTime = Date.AddDays(Math.Min(pressedDay, day)), EndTime = Date.AddDays(Math.Max(pressedDay, day) + 1) };
 			pressedRow = -1;
 			Schedule.Items.Add(item);
 			ItemCreated?.Invoke(this, new ItemEventArgs(item));
