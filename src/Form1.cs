@@ -93,16 +93,14 @@ namespace ResourceViewCustomDraw
 
 		void calendar1_MouseDown(object sender, MouseEventArgs e)
 		{
-			Calendar cal = calendar1;
-			
 			// if there's a resource where you've clicked then it has to be
 			// one of our lead machines
-			Resource r = cal.GetResourceAt(e.X, e.Y);
+			Resource r = calendar1.GetResourceAt(e.X, e.Y);
 			if (r != null)
 				// check if they've clicked on the dummy spaces added to
 				// make the row with secondary machines start just at the
 				// beginning of the lead machine
-				if (cal.GetDateAt(e.X, e.Y) == DateTime.MinValue)
+				if (calendar1.GetDateAt(e.X, e.Y) == DateTime.MinValue)
 					MessageBox.Show(r.Name);
 
 			// here we assume that the grouping type of calendar1 is CustomResources!!
